@@ -83,9 +83,9 @@ public class PlayerATKAndDamage : ATKAndDamage {
 		if(closetMonster!=null)
 		{
 			AudioSource.PlayClipAtPoint(hitClip, transform.position);
-			// These branches test this object's own tag, not the target's. If neither tag matches,
-			// the hit sound plays but no damage is dealt.
-			if(tag == "SoulMonster")
+			// These branches test the target's tag. If neither tag matches, the hit sound plays but
+			// no damage is dealt.
+			if(closetMonster.tag == "SoulMonster")
 			{
 				
 				Vector3 soulMonsterPos = closetMonster.transform.position;
@@ -94,7 +94,7 @@ public class PlayerATKAndDamage : ATKAndDamage {
 				
 				closetMonster.GetComponent<ATKAndDamage>().TakeDamage(normalAttack);
 			}
-			if(tag == "SoulBoss")
+			if(closetMonster.tag == "SoulBoss")
 			{
 				Vector3 soulMonsterPos = closetMonster.transform.GetChild (0).position;
 				soulMonsterPos.y = transform.position.y;

@@ -94,6 +94,30 @@ public class JobTests {
 	}
 
 	[Fact]
+	public void NormalAttackHitsTheNearestEnemyInReachAndACloserBoss () {
+		Level level = PausableLevel ();
+		ATKAndDamage iceMan = level.Boss ("monster_iceMan", 0, 0, 0.5f);
+		level.Start ();
+		level.atk.AttackA ();
+		Assert.Equal (50, Health ("enemyMan001").hp);
+		Assert.Equal (100, Health ("Archer").hp);
+		Assert.Equal (50, iceMan.hp);
+		Assert.Equal (0.975, BossLifeBar.lifeValue, 5);
+	}
+
+	[Fact]
+	public void NormalAttackOnASoulBossTargetFacesItsChild () {
+		Level level = new Level ();
+		GameObject golem = level.Enemy<SoulMonster> ("Golem", 1);
+		golem.tag = "SoulBoss";
+		level.Add ("Head", "Untagged", 0, 0, -1).transform.parent = golem.transform;
+		level.Start ();
+		level.atk.AttackA ();
+		Assert.Equal (50, Health ("Golem").hp);
+		Assert.Equal (new Vector3 (0, 0, -1), level.player.transform.forward);
+	}
+
+	[Fact]
 	public void HeavyAttackHitsTheNearestEnemyAndNoBossBeyondItButStrongMan () {
 		Level level = new Level ();
 		level.Enemy<SoulMonster> ("enemyMan001", 1);
