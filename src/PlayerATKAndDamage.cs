@@ -67,7 +67,7 @@ public class PlayerATKAndDamage : ATKAndDamage {
 	}
 	public void AttackA() {
 		AudioSource.PlayClipAtPoint (swordClip, transform.position);
-		GameObject closetMonster = null;
+		GameObject closestMonster = null;
 		// Starts at attackDistance so only enemies strictly closer than it qualify; the loop
 		// leaves distance as the nearest enemy's distance.
 		float distance = this.attackDistance;
@@ -76,30 +76,30 @@ public class PlayerATKAndDamage : ATKAndDamage {
 			float temp = Vector3.Distance(go.transform.position, transform.position);
 			if(temp<distance)
 			{
-				closetMonster = go;
+				closestMonster = go;
 				distance = temp;
 			}
 		}
-		if(closetMonster!=null)
+		if(closestMonster!=null)
 		{
 			AudioSource.PlayClipAtPoint(hitClip, transform.position);
 			// These branches test the target's tag. If neither tag matches, the hit sound plays but
 			// no damage is dealt.
-			if(closetMonster.tag == "SoulMonster")
+			if(closestMonster.tag == "SoulMonster")
 			{
 				
-				Vector3 soulMonsterPos = closetMonster.transform.position;
+				Vector3 soulMonsterPos = closestMonster.transform.position;
 				soulMonsterPos.y = transform.position.y;
 				transform.LookAt(soulMonsterPos);
 				
-				closetMonster.GetComponent<ATKAndDamage>().TakeDamage(normalAttack);
+				closestMonster.GetComponent<ATKAndDamage>().TakeDamage(normalAttack);
 			}
-			if(closetMonster.tag == "SoulBoss")
+			if(closestMonster.tag == "SoulBoss")
 			{
-				Vector3 soulMonsterPos = closetMonster.transform.GetChild (0).position;
+				Vector3 soulMonsterPos = closestMonster.transform.GetChild (0).position;
 				soulMonsterPos.y = transform.position.y;
 				transform.LookAt(soulMonsterPos);
-				closetMonster.GetComponent<ATKAndDamage>().TakeDamage(normalAttack);
+				closestMonster.GetComponent<ATKAndDamage>().TakeDamage(normalAttack);
 			}
 		}
 		if(monstericeMan!=null)
@@ -189,26 +189,26 @@ public class PlayerATKAndDamage : ATKAndDamage {
 	/// </summary>
 	public void AttackB() {
 		AudioSource.PlayClipAtPoint (swordClip, transform.position);
-		GameObject closetMonster = null;
+		GameObject closestMonster = null;
 		float distance = this.attackDistance;
 		
 		foreach (var go in SpawnManager._instance.enemyList) {
 			float temp = Vector3.Distance(go.transform.position, transform.position);
 			if(temp<distance)
 			{
-				closetMonster = go;
+				closestMonster = go;
 				distance = temp;
 			}
 		}
-		if(closetMonster!=null)
+		if(closestMonster!=null)
 		{
 			AudioSource.PlayClipAtPoint(hitClip, transform.position);
 			
-			Vector3 soulMonsterPos = closetMonster.transform.position;
+			Vector3 soulMonsterPos = closestMonster.transform.position;
 			soulMonsterPos.y = transform.position.y;
 			transform.LookAt(soulMonsterPos);
 			// No tag check here, unlike AttackA, so the nearest enemy always takes damage.
-			closetMonster.GetComponent<ATKAndDamage>().TakeDamage(attackB);
+			closestMonster.GetComponent<ATKAndDamage>().TakeDamage(attackB);
 		}
 		if(monstericeMan!=null)
 		{
