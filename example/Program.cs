@@ -1,6 +1,6 @@
 // The start: does the Unity engine's part for one level, as its scene would hold it (builds the
-// objects, sends Awake then Start, moves the player, calls the handlers), and prints what each job
-// of shared/jobs.md did, read from the objects themselves.
+// objects, sends Awake then Start, moves the player, calls the handlers), and prints what each
+// step did, read from the objects themselves.
 using System;
 using System.Collections.Generic;
 using System.Linq;

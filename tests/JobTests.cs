@@ -5,7 +5,7 @@ using Xunit;
 
 [assembly: CollectionBehavior (DisableTestParallelization = true)]
 
-// One test a job of shared/jobs.md, then the rules those jobs rest on.
+// One test for each thing the scripts do, then the rules those rest on.
 public class JobTests {
 
 	static ATKAndDamage Health (string prefabName) {
